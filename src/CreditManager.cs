@@ -1,0 +1,9 @@
+using UnityEngine;
+
+public class CreditManager : MonoBehaviour {
+
+	public void CloseWindow() {
+		ManagerBase<SoundManager>.Instance.PlaySe("Fire Sound 3", 1.0f, 1.0f);
+		gameObject.SetActive(false);
+	}
+}
