@@ -28,7 +28,7 @@ public class PlayerSelectManager : MonoBehaviour {
 		// before entries exist for the first centring to be recorded.
 		player1SelectView.transform.GetComponent<UICenterOnChild>().onCenter += UpdatePageController;
 		SetSausage(player1SelectView.transform);
-		if(GameMain.playMode == GameMode.ONE) {
+		if(GameMain.playMode == PlayMode.SINGLE_MODE) {
 			// In one-player mode the whole second list is hidden through its parent, so no second
 			// handler is hooked and player2Sausage is left unchanged.
 			player2SelectView.transform.parent.gameObject.SetActive(false);
