@@ -108,11 +108,11 @@ public class LoginBonusWindow : MonoBehaviour {
 			break;
 		case LoginBonusType.SAUSAGE_RARE_RANDOM_2:
 			// 未所持の指定したレアリティのソーセージリストを取得
-			for (int cnt = 0; cnt < CommonConst.SAUSAGE_DATA_LIST.Length; cnt++) {
-				// Only unowned sausages of the configured rarity are considered, and number 26 is
-				// always excluded here, just as in GetRareSausageList.
-				if (CommonConst.SAUSAGE_DATA_LIST[cnt].Rare == (CommonConst.Rare)value && ManagerBase<PlayerData>.Instance.GetSausageCount(CommonConst.SAUSAGE_DATA_LIST[cnt].No) == 0 && CommonConst.SAUSAGE_DATA_LIST[cnt].No != 26) {
-					sausageList.Add(CommonConst.SAUSAGE_DATA_LIST[cnt].No);
+			foreach (int no in this.GetRareSausageList((CommonConst.Rare)value)) {
+				// Only the unowned ones among GetRareSausageList's sausages are considered, so number
+				// 26, the hidden ones and, before the game is cleared, the later legendaries stay out.
+				if (ManagerBase<PlayerData>.Instance.GetSausageCount(no) == 0) {
+					sausageList.Add(no);
 				}
 			}
 			// 未所持ソーセージが無い時は全てからランダムで渡す
