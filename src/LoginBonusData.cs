@@ -18,6 +18,8 @@ public class LoginBonusData : MasterData
 			{
 			}else {
 				Debug.LogError("日付設定ミス" + data["startDate"]);
+				// TryParse has set MinValue on failure, so the current time is put back.
+				dt = DateTime.Now;
 			}
 			return  dt;
 		}
@@ -30,6 +32,8 @@ public class LoginBonusData : MasterData
 			{
 			}else {
 				Debug.LogError("日付設定ミス" + data["endDate"]);
+				// TryParse has set MinValue on failure, so the current time is put back.
+				dt = DateTime.Now;
 			}
 			return  dt;
 		}
