@@ -47,7 +47,6 @@ namespace UnityEngine.Purchasing
 	{
 		public string id;
 		public string storeSpecificId;
-		public ProductType type;
 	}
 
 	public class Product
@@ -71,7 +70,7 @@ namespace UnityEngine.Purchasing
 
 		public ConfigurationBuilder AddProduct(string id, ProductType type, IDs storeIDs)
 		{
-			products.all.Add(new Product { definition = new ProductDefinition { id = id, storeSpecificId = id, type = type } });
+			products.all.Add(new Product { definition = new ProductDefinition { id = id, storeSpecificId = id } });
 			return this;
 		}
 	}
