@@ -51,7 +51,7 @@ public abstract class SceneTest
 		return log.ToString();
 	}
 
-	/// <summary>The clips that the SE sources hold, in order.</summary>
+	/// <summary>GameMain's sound sources: the BGM one, then the eight SE ones.</summary>
 	protected static AudioSource[] Sources { get { return GameObject.Find("GameMain").GetComponentsInChildren<AudioSource>(); } }
 
 	/// <summary>Sets a private [SerializeField] field, as the scene does.</summary>
