@@ -172,7 +172,6 @@ namespace UnityEngine
 	public class Component : Object
 	{
 		internal GameObject owner;
-		internal bool awoken;
 
 		public GameObject gameObject { get { return owner; } }
 		public Transform transform { get { return owner.transform; } }
@@ -266,7 +265,7 @@ namespace UnityEngine
 
 		readonly List<Routine> routines = new List<Routine>();
 		readonly List<KeyValuePair<float, string>> invokes = new List<KeyValuePair<float, string>>();
-		internal bool started;
+		bool awoken, started;
 
 		internal override void Wake()
 		{
