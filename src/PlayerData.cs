@@ -115,15 +115,15 @@ public class PlayerData : ManagerBase<PlayerData>
 		return sausageCount[no - 1];
 	}
 
-	//そのレア度のソーセージを何種類持っているか
+	//そのレア度のソーセージを全部で何個持っているか（重複も数える）
 	public int GetSausageKindCount(CommonConst.Rare rare)
 	{
 		int count = 0;
 		for (int i = 0; i < CommonConst.SAUSAGE_DATA_LIST.Length; i++)
 		{
-			if (CommonConst.SAUSAGE_DATA_LIST[i].Rare == rare && sausageCount[i] > 0)
+			if (CommonConst.SAUSAGE_DATA_LIST[i].Rare == rare)
 			{
-				count++;
+				count += sausageCount[i];
 			}
 		}
 		return count;

@@ -123,14 +123,14 @@ public class SaveTests : SceneTest
 	}
 
 	[Fact]
-	public void KindCountCountsEachOwnedSausageOfTheRarityOnce()
+	public void KindCountCountsEveryCopyOwnedOfTheRarity()
 	{
 		Player.AddSausage(1);
 		Player.AddSausage(1);
 		Player.AddSausage(2);
 		Player.AddSausage(11);
 
-		Assert.Equal(2, Player.GetSausageKindCount(CommonConst.Rare.Common));
+		Assert.Equal(3, Player.GetSausageKindCount(CommonConst.Rare.Common));
 		Assert.Equal(1, Player.GetSausageKindCount(CommonConst.Rare.Rare));
 		Assert.Equal(0, Player.GetSausageKindCount(CommonConst.Rare.Epic));
 	}

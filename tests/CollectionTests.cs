@@ -5,9 +5,9 @@ public class CollectionTests : SceneTest
 {
 	static Transform Card(CollectionManager collection, int index) { return collection.collectionTran.FindChild(index.ToString()); }
 
-	static void Own(CommonConst.Rare rare, int kinds)
+	static void Own(int no, int copies)
 	{
-		foreach (SausageData data in CommonFunc.GetRareSausageList(rare).GetRange(0, kinds)) Player.AddSausage(data.No);
+		for (int i = 0; i < copies; i++) Player.AddSausage(no);
 	}
 
 	[Fact]
@@ -19,7 +19,7 @@ public class CollectionTests : SceneTest
 		Player.AddCoin(30);
 		CollectionManager collection = Host.BuildCollection();
 
-		Assert.Equal("x1", collection.commonCountLabel.text);
+		Assert.Equal("x2", collection.commonCountLabel.text);
 		Assert.Equal("x1", collection.rareCountLabel.text);
 		Assert.Equal("x0", collection.epicCountLabel.text);
 		Assert.Equal("30", collection.coinLabel.text);
@@ -43,25 +43,29 @@ public class CollectionTests : SceneTest
 	}
 
 	[Fact]
-	public void ALockedLegendaryListsItsNeedsAndOffersGetOnceTheyAreMet()
+	public void ALockedLegendaryListsItsCopyNeedsAndOffersGetOnceTheyAreMet()
 	{
-		Own(CommonConst.Rare.Common, 10);
-		Own(CommonConst.Rare.Rare, 5);
+		Own(1, 29);
+		Own(11, 10);
+		Own(16, 3);
 		CollectionManager collection = Host.BuildCollection();
 
-		Transform ready = Card(collection, 21);
-		Assert.False(ready.FindChild("Rock").gameObject.activeSelf);
-		Assert.True(ready.FindChild("GetBtn").gameObject.activeSelf);
+		Assert.Equal("x29", collection.commonCountLabel.text);
 		Transform rock = Card(collection, 22).FindChild("Rock");
 		Assert.True(rock.gameObject.activeSelf);
 		Assert.Equal("[FF6666]30", Label(rock, "Common/CountLabel"));
-		Assert.Equal("3", Label(rock, "Epic/CountLabel").Replace("[FF6666]", ""));
+		Assert.Equal("10", Label(rock, "Rare/CountLabel"));
 		Assert.Equal("0", Label(rock, "Legendary/CountLabel"));
-
 		Assert.Contains("条件を満たしていません", Logs(() => collection.SelectSausage(rock.parent.gameObject)));
 		Assert.Equal("Collection", ActiveScene);
+
+		Own(2, 1);
+		collection = Host.BuildCollection();
+		Transform ready = Card(collection, 22);
+		Assert.False(ready.FindChild("Rock").gameObject.activeSelf);
+		Assert.True(ready.FindChild("GetBtn").gameObject.activeSelf);
 		collection.SelectSausage(ready.gameObject);
-		Assert.Equal(21, GameMain.sausageGachaGetNo);
+		Assert.Equal(22, GameMain.sausageGachaGetNo);
 		Assert.Equal("Gacha", ActiveScene);
 	}
 

@@ -17,7 +17,7 @@ public class RuleTests : SceneTest
 	public void TheSkillTextJoinsTheConditionAndTheSkillOrIsEmpty()
 	{
 		Assert.Equal("When HP is below 30%: attack +15%", CommonFunc.GetSkillText(CommonConst.SAUSAGE_DATA_LIST[10], 3));
-		Assert.Equal("On every hit (+0): heal 2 HP", CommonFunc.GetSkillText(CommonConst.SAUSAGE_DATA_LIST[12]));
+		Assert.Equal("On every hit: heal 2 HP", CommonFunc.GetSkillText(CommonConst.SAUSAGE_DATA_LIST[12]));
 		Assert.Equal("", CommonFunc.GetSkillText(CommonConst.SAUSAGE_DATA_LIST[0]));
 	}
 
