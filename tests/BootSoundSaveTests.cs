@@ -50,7 +50,7 @@ public class SoundTests : SceneTest
 	}
 
 	[Fact]
-	public void PlaySeTakesTheNextFreeSourceWithItsPitchAndVolume()
+	public void PlaySeTakesTheNextFreeSourceWithItsPitchAndVolumeOnceItsClipHasEnded()
 	{
 		Assert.Equal(9, Sources.Length);
 		ManagerBase<SoundManager>.Instance.PlaySe("Axe 1", 1.5f, 0.5f);
@@ -61,6 +61,13 @@ public class SoundTests : SceneTest
 		Assert.Equal(0.5f, Sources[1].volume);
 		Assert.Equal("Coin 01", Sources[2].clip.name);
 		Assert.False(Sources[3].isPlaying);
+
+		for (int i = 0; i < 7; i++) ManagerBase<SoundManager>.Instance.PlaySe("Coin 01");
+		Assert.Equal(1.5f, Sources[1].pitch);
+		Steps(1);
+		ManagerBase<SoundManager>.Instance.PlaySe("Coin 01");
+		Assert.Equal("Coin 01", Sources[1].clip.name);
+		Assert.True(Sources[1].isPlaying);
 	}
 
 	[Fact]

@@ -42,7 +42,10 @@ namespace UnityEngine
 		public static T Load<T>(string path) where T : Object { return Load(path) as T; }
 	}
 
-	public class AudioClip : Object { }
+	public class AudioClip : Object
+	{
+		public float length;
+	}
 
 	public class AudioSource : Behaviour
 	{
@@ -51,10 +54,19 @@ namespace UnityEngine
 		public float pitch = 1f;
 		public float volume = 1f;
 
-		public bool isPlaying { get; private set; }
+		bool playing;
+		float endTime;
 
-		public void Play() { isPlaying = clip != null; }
-		public void Stop() { isPlaying = false; }
+		/// <summary>A source that does not loop stops once its clip's length has passed on the frame step's clock.</summary>
+		public bool isPlaying { get { return playing && (loop || Time.time <= endTime); } }
+
+		public void Play()
+		{
+			playing = clip != null;
+			if (playing) endTime = Time.time + clip.length;
+		}
+
+		public void Stop() { playing = false; }
 	}
 
 	public class Animator : Behaviour
