@@ -82,7 +82,7 @@ public static class Host
 		return model;
 	}
 
-	/// <summary>A blank prefab under each SausageData.PrefabName.</summary>
+	/// <summary>A blank prefab under each SausageData.PrefabName, and the collabo rig.</summary>
 	public static void StoreBlankPrefabs()
 	{
 		foreach (SausageData data in CommonConst.SAUSAGE_DATA_LIST) {
@@ -91,6 +91,11 @@ public static class Host
 			if (data.No == 33) Node(model.transform, "Americandog/americandog/kushi").SetActive(false);
 			Resources.Add(data.PrefabName, model);
 		}
+		// The collabo rig that the select screen hangs sausage No 37 on.
+		var rig = new GameObject("party3");
+		rig.SetActive(false);
+		Node(rig.transform, "brenda_frank/Frank_Brenda_Global_Pos/Frank_Ctrl_Main/Frank_Joint_05");
+		Resources.Add("Prefabs/Sausage/party3", rig);
 	}
 
 	/// <summary>The first scene's "GameMain", with the managers that the game finds through ManagerBase.</summary>
@@ -128,6 +133,7 @@ public static class Host
 
 		DetailWindowManager detail = manager.detailWindowManager = Build<DetailWindowManager>(manager.frontRoot.transform, "DetailWindow");
 		detail.collectionManager = manager;
+		detail.collectionCoinLabel = manager.coinLabel;
 		detail.listScrollViewTran = manager.collectionTran;
 		Node(detail.sausageTran, "fork");
 		Node(detail.sausageTran, "kushi");

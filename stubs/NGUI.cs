@@ -42,6 +42,17 @@ public class UICenterOnChild : MonoBehaviour
 
 	public OnCenterCallback onCenter;
 
+	/// <summary>Centres on the nearest child when it starts; nothing is laid out, so the first active one.</summary>
+	void Start()
+	{
+		foreach (Transform child in transform) {
+			if (child.gameObject.activeSelf) {
+				CenterOn(child);
+				return;
+			}
+		}
+	}
+
 	/// <summary>Centres the child, as the player's swipe does, and tells onCenter.</summary>
 	public void CenterOn(Transform target)
 	{

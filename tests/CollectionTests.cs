@@ -141,6 +141,7 @@ public class DetailWindowTests : SceneTest
 
 		detail.UpdateSausageClick();
 		Assert.Equal(50, Player.Coin);
+		Assert.Equal("50", collection.coinLabel.text);
 		Assert.Equal(1, Player.GetSausageLevel(1));
 		Assert.Equal("Frankfurt Sausage  [FF3333]Lv2", detail.nameLabel.text);
 		Assert.Equal("Update\n100 Coin", detail.updateLabel.text);

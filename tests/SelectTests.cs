@@ -21,11 +21,6 @@ public class SelectTests : SceneTest
 
 	static PlayerSelectManager Open()
 	{
-		var rig = new GameObject("party3");
-		rig.SetActive(false);
-		Host.Node(rig.transform, "brenda_frank/Frank_Brenda_Global_Pos/Frank_Ctrl_Main/Frank_Joint_05");
-		Resources.Add("Prefabs/Sausage/party3", rig);
-
 		Transform root = Host.Scene("Select");
 		var select = Host.Build<PlayerSelectManager>(root, "Select");
 		select.player1SelectView = List(root, "List1/Player1Select");
@@ -39,7 +34,7 @@ public class SelectTests : SceneTest
 	static Transform Entry(GameObject view, string name) { return view.transform.FindChild(name); }
 
 	[Fact]
-	public void OnePlayerListsOwnedSausagesByRarityAndCentringPicksOne()
+	public void OnePlayerListsOwnedSausagesByRarityAndCentresTheFirstThenTheSwipedOne()
 	{
 		Player.AddSausage(22);
 		Player.AddSausage(2);
@@ -56,6 +51,8 @@ public class SelectTests : SceneTest
 		Assert.Equal("1", list.GetChild(1).name);
 		Assert.Equal("21", list.GetChild(2).name);
 		Assert.Equal("Salami Sausage  [FF3333]Lv3", Label(list.GetChild(1), "Status/NameLabel"));
+		Steps(1);
+		Assert.Equal(1, GameMain.player1Sausage);
 
 		select.player1SelectView.GetComponent<UICenterOnChild>().CenterOn(list.GetChild(2));
 		Assert.Equal(21, GameMain.player1Sausage);
