@@ -37,9 +37,8 @@ public class SelectItem : MonoBehaviour {
 	void Update() {
 		//scaleだんだん
 		float centerValue = Mathf.Abs(tran.position.y);
-		// Scale falls off with |y|: at y=0.5 it is 0.75, and at y=2 it is 0; beyond 2 the scale
-		// turns negative.
-		sausageTran.localScale = Vector3.one * (1f - (centerValue / 2f));
+		// Scale falls off with |y|: at y=0.5 it is 0.75, and at y=2 it is 0; beyond 2 it stays 0.
+		sausageTran.localScale = Vector3.one * Mathf.Max(0f, 1f - (centerValue / 2f));
 		
 		// ステータス表示
 		if(centerValue <= 0.2f && showStatusFlg == false) {
@@ -94,7 +93,7 @@ public class SelectItem : MonoBehaviour {
 			
 			yield return null;
 			
-			playerStatusObj.SetActive(true);
+			if(showStatusFlg == true) playerStatusObj.SetActive(true);
 			
 			while(nowTime <= maxTime && playerStatusObj.activeSelf == true) {
 				nowTime += Time.deltaTime;
