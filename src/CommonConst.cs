@@ -182,39 +182,39 @@ public class CommonConst
     public const string SE_LIGHT_HIT7 = "Fire04@11";
 
     /// <summary>
-    /// The se heavt hit1.
+    /// The se heavy hit1.
     /// </summary>
-    public const string SE_HEAVT_HIT1 = "Hit_03";
+    public const string SE_HEAVY_HIT1 = "Hit_03";
 
     /// <summary>
-    /// The se heavt hit2.
+    /// The se heavy hit2.
     /// </summary>
-    public const string SE_HEAVT_HIT2 = "Axe 2";
+    public const string SE_HEAVY_HIT2 = "Axe 2";
 
     /// <summary>
-    /// The se heavt hit3.
+    /// The se heavy hit3.
     /// </summary>
-    public const string SE_HEAVT_HIT3 = "Hit_02";
+    public const string SE_HEAVY_HIT3 = "Hit_02";
 
     /// <summary>
-    /// The se heavt hit4.
+    /// The se heavy hit4.
     /// </summary>
-    public const string SE_HEAVT_HIT4 = "Sword 2";
+    public const string SE_HEAVY_HIT4 = "Sword 2";
 
     /// <summary>
-    /// The se heavt hit5.
+    /// The se heavy hit5.
     /// </summary>
-    public const string SE_HEAVT_HIT5 = "Male Voice C 6 (heavy attack)";
+    public const string SE_HEAVY_HIT5 = "Male Voice C 6 (heavy attack)";
 
     /// <summary>
-    /// The se heavt hit6.
+    /// The se heavy hit6.
     /// </summary>
-    public const string SE_HEAVT_HIT6 = "BLASTER Complex Fire Robotic Charge Deep Release (stereo)";
+    public const string SE_HEAVY_HIT6 = "BLASTER Complex Fire Robotic Charge Deep Release (stereo)";
 
     /// <summary>
-    /// The se heavt hit7.
+    /// The se heavy hit7.
     /// </summary>
-    public const string SE_HEAVT_HIT7 = "Fire Sound 2";
+    public const string SE_HEAVY_HIT7 = "Fire Sound 2";
 
     /// <summary>
     /// The se attack.
@@ -262,9 +262,9 @@ public class CommonConst
     public const int MAX_HP = 600;
 
     /// <summary>
-    /// The max seed value.
+    /// The max speed value.
     /// </summary>
-    public const int MAX_SEED = 200;
+    public const int MAX_SPEED = 200;
 
     /// <summary>
     /// The max attack.
@@ -347,9 +347,9 @@ public class CommonConst
     public const string ANDROID_STORE_URL = "http://share.example/android";
 
     /// <summary>
-    /// The master loguin bonus URL.
+    /// The master login bonus URL.
     /// </summary>
-    public const string MASTER_LOGUIN_BONUS_URL = "https://masterdata.example/o/LoginBonus.csv?alt=media";
+    public const string MASTER_LOGIN_BONUS_URL = "https://masterdata.example/o/LoginBonus.csv?alt=media";
 
     /// <summary>
     /// The master sausage URL.
