@@ -57,20 +57,20 @@ public class CollaboManager : MonoBehaviour
 	// 公式サイトボタン
 	public void OfficialSiteBtnClick()
 	{
-		ManagerBase<SoundManager>.Instance.PlaySe("Fire Sound 2");
+		ManagerBase<SoundManager>.Instance.PlaySe(CommonConst.SE_OK);
 		Application.OpenURL(CommonFunc.GetLocalizeText("CollaboOfficialURL"));
 	}
 
 	// ゲーム内トレイラー動画ボタン
 	public void TrailerBtnClick()
 	{
-		ManagerBase<SoundManager>.Instance.PlaySe("Fire Sound 2");
+		ManagerBase<SoundManager>.Instance.PlaySe(CommonConst.SE_OK);
 		Application.OpenURL(CommonFunc.GetLocalizeText("CollaboTrailerURL"));
 	}
 
 	public void MissionBtnClick()
 	{
-		ManagerBase<SoundManager>.Instance.PlaySe("Fire Sound 2");
+		ManagerBase<SoundManager>.Instance.PlaySe(CommonConst.SE_OK);
 		GameMain.playMode 			= PlayMode.COLLABO_MODE;
 		GameMain.gameMode 			= GameMode.UPDATE;
 		// Index 36 is the player and 37 the opponent, the same entries named in the mission texts
@@ -86,7 +86,7 @@ public class CollaboManager : MonoBehaviour
 	// 戻るボタン
 	public void BackBtnClick()
 	{
-		ManagerBase<SoundManager>.Instance.PlaySe("Fire Sound 3");
+		ManagerBase<SoundManager>.Instance.PlaySe(CommonConst.SE_CANCEL);
 		SceneManager.LoadScene("Title");
 	}
 }

@@ -170,7 +170,7 @@ public class CollectionManager : MonoBehaviour {
 
 		coinLabel.text = ManagerBase<PlayerData>.Instance.Coin.ToString();
 
-		ManagerBase<SoundManager>.Instance.PlayBgm("Rise");
+		ManagerBase<SoundManager>.Instance.PlayBgm(CommonConst.BGM_COLLECT);
 
 		// ソーセージ表示
 		ShowSausage(CommonFunc.GetRareSausageList(CommonConst.Rare.Common));
@@ -396,7 +396,7 @@ public class CollectionManager : MonoBehaviour {
 	}
 	public void GoTitle()
 	{
-		ManagerBase<SoundManager>.Instance.PlaySe("Fire Sound 3");
+		ManagerBase<SoundManager>.Instance.PlaySe(CommonConst.SE_CANCEL);
 		SceneManager.LoadScene("Title");
 	}
 
@@ -409,7 +409,7 @@ public class CollectionManager : MonoBehaviour {
 
 		if(ManagerBase<PlayerData>.Instance.GetSausageCount(sausageNum + 1) > 0)
 		{
-			ManagerBase<SoundManager>.Instance.PlaySe("Fire Sound 2");
+			ManagerBase<SoundManager>.Instance.PlaySe(CommonConst.SE_OK);
 
 			// 選んだソーセージの詳細表示
 			blur.enabled = true;
@@ -459,7 +459,7 @@ public class CollectionManager : MonoBehaviour {
 
 	public void HideDetail()
 	{
-		ManagerBase<SoundManager>.Instance.PlaySe("Fire Sound 2");
+		ManagerBase<SoundManager>.Instance.PlaySe(CommonConst.SE_OK);
 		blur.enabled = false;
 		frontRoot.SetActive(false);
 	}
@@ -468,7 +468,7 @@ public class CollectionManager : MonoBehaviour {
 	{
 		// Stored so the coin shop can return to this scene.
 		GameMain.prevScene = SceneManager.GetActiveScene().name;
-		ManagerBase<SoundManager>.Instance.PlaySe("Fire Sound 2");
+		ManagerBase<SoundManager>.Instance.PlaySe(CommonConst.SE_OK);
 		SceneManager.LoadScene("BuyGold");
 	}
 }

@@ -3,7 +3,7 @@ using UnityEngine;
 public class CreditManager : MonoBehaviour {
 
 	public void CloseWindow() {
-		ManagerBase<SoundManager>.Instance.PlaySe("Fire Sound 3", 1.0f, 1.0f);
+		ManagerBase<SoundManager>.Instance.PlaySe(CommonConst.SE_CANCEL, 1.0f, 1.0f);
 		gameObject.SetActive(false);
 	}
 }

@@ -12,38 +12,38 @@ public class DebugManager : MonoBehaviour {
 	/// </summary>
 	int bgmNo = 99;
 	int seNo = 99;
-	string[] bgmList = new string[]{"Generic - Armies and Kingdoms (adventure)", 
-		"Tavern Lively (LOOP)", 
-		"Dungeon Warriors (Menu)", 
-		"A Knights Tale", 
-		"Hero March", 
-		"Rise", 
-		"The Evil Emperor"
+	string[] bgmList = new string[]{CommonConst.BGM_TITLE, 
+		CommonConst.BGM_SELECT, 
+		CommonConst.BGM_BATTLE1, 
+		CommonConst.BGM_BATTLE2, 
+		CommonConst.BGM_BATTLE3, 
+		CommonConst.BGM_BATTLE4, 
+		CommonConst.BGM_BATTLE5
 	};
 
-	string[] seList = new string[]{"Fire Sound 2", 
-		"Fire Sound 3", 
-		"Axe 1",
-		"Coin 01",
-		"Treasure Chest (open)",
-		"Coins Bag 3",
-		"Hit_09",
-		"Axe 1",
-		"Hit_01",
-		"Sword 3",
-		"Male Voice C 2 (attack)",
-		"BLASTER Complex Fire Bright Trigger Charge Noisy Tail (stereo)",
-		"Fire04@11",
-		"Hit_03",
-		"Axe 2",
-		"Hit_02",
-		"Sword 2",
-		"Male Voice C 6 (heavy attack)",
-		"BLASTER Complex Fire Robotic Charge Deep Release (stereo)",
-		"Fire Sound 2",
-		"SwordAttack_01",
-		"Event 12",
-		"Event 8",
+	string[] seList = new string[]{CommonConst.SE_OK, 
+		CommonConst.SE_CANCEL, 
+		CommonConst.SE_SELECT,
+		CommonConst.SE_COIN_GET,
+		CommonConst.SE_TREASURE_OPEN,
+		CommonConst.SE_TREASURE_GET,
+		CommonConst.SE_LIGHT_HIT1,
+		CommonConst.SE_LIGHT_HIT2,
+		CommonConst.SE_LIGHT_HIT3,
+		CommonConst.SE_LIGHT_HIT4,
+		CommonConst.SE_LIGHT_HIT5,
+		CommonConst.SE_LIGHT_HIT6,
+		CommonConst.SE_LIGHT_HIT7,
+		CommonConst.SE_HEAVY_HIT1,
+		CommonConst.SE_HEAVY_HIT2,
+		CommonConst.SE_HEAVY_HIT3,
+		CommonConst.SE_HEAVY_HIT4,
+		CommonConst.SE_HEAVY_HIT5,
+		CommonConst.SE_HEAVY_HIT6,
+		CommonConst.SE_HEAVY_HIT7,
+		CommonConst.SE_ATTACK,
+		CommonConst.SE_BATTLE_WIN,
+		CommonConst.SE_BATTLE_LOSE,
 	};
 
 
@@ -85,7 +85,7 @@ public class DebugManager : MonoBehaviour {
 	}
 
 	public void PrefsAllClear () {
-		ManagerBase<SoundManager>.Instance.PlaySe ("Fire Sound 2", 1.0f, 1.0f);
+		ManagerBase<SoundManager>.Instance.PlaySe (CommonConst.SE_OK, 1.0f, 1.0f);
 
 		// The prefs are wiped first, then PlayerData re-initialises so memory matches the
 		// now-empty store.
@@ -94,40 +94,40 @@ public class DebugManager : MonoBehaviour {
 	}
 
 	public void ResetCoin () {
-		ManagerBase<SoundManager>.Instance.PlaySe ("Fire Sound 2", 1.0f, 1.0f);
+		ManagerBase<SoundManager>.Instance.PlaySe (CommonConst.SE_OK, 1.0f, 1.0f);
 		// Spends the entire balance, which leaves the coin count at zero.
 		ManagerBase<PlayerData>.Instance.UseCoin (ManagerBase<PlayerData>.Instance.Coin);
 	}
 	
 	public void AddCoin () {
-		ManagerBase<SoundManager>.Instance.PlaySe ("Fire Sound 2", 1.0f, 1.0f);
+		ManagerBase<SoundManager>.Instance.PlaySe (CommonConst.SE_OK, 1.0f, 1.0f);
 		ManagerBase<PlayerData>.Instance.AddCoin(10000);
 	}
 
 	public void Tutorial () {
-		ManagerBase<SoundManager>.Instance.PlaySe ("Fire Sound 2", 1.0f, 1.0f);
+		ManagerBase<SoundManager>.Instance.PlaySe (CommonConst.SE_OK, 1.0f, 1.0f);
 		ManagerBase<PlayerData>.Instance.IsTutorial = 1;
 	}
 
 	public void GetAllSausage () {
-		ManagerBase<SoundManager>.Instance.PlaySe ("Fire Sound 2", 1.0f, 1.0f);
+		ManagerBase<SoundManager>.Instance.PlaySe (CommonConst.SE_OK, 1.0f, 1.0f);
 		for (int i = 0; i < CommonConst.SAUSAGE_DATA_LIST.Length; i++) {
 			ManagerBase<PlayerData>.Instance.AddSausage (CommonConst.SAUSAGE_DATA_LIST [i].No);
 		}
 	}
 	
 	public void AddCommonSausage () {
-		ManagerBase<SoundManager>.Instance.PlaySe ("Fire Sound 2", 1.0f, 1.0f);
+		ManagerBase<SoundManager>.Instance.PlaySe (CommonConst.SE_OK, 1.0f, 1.0f);
 		GetSausage (CommonConst.Rare.Common);
 	}
 
 	public void AddRareSausage () {
-		ManagerBase<SoundManager>.Instance.PlaySe ("Fire Sound 2", 1.0f, 1.0f);
+		ManagerBase<SoundManager>.Instance.PlaySe (CommonConst.SE_OK, 1.0f, 1.0f);
 		GetSausage (CommonConst.Rare.Rare);
 	}
 
 	public void AddEpicSausage () {
-		ManagerBase<SoundManager>.Instance.PlaySe ("Fire Sound 2", 1.0f, 1.0f);
+		ManagerBase<SoundManager>.Instance.PlaySe (CommonConst.SE_OK, 1.0f, 1.0f);
 		GetSausage (CommonConst.Rare.Epic);
 	}
 
@@ -161,12 +161,12 @@ public class DebugManager : MonoBehaviour {
 	}
 	
 	public void ResetTreasureTime () {
-		ManagerBase<SoundManager>.Instance.PlaySe ("Fire Sound 2", 1.0f, 1.0f);
+		ManagerBase<SoundManager>.Instance.PlaySe (CommonConst.SE_OK, 1.0f, 1.0f);
 		ManagerBase<PlayerData>.Instance.ResetTreasureTime ();
 	}
 
 	public void DeleteLoginBonus () {
-		ManagerBase<SoundManager>.Instance.PlaySe ("Fire Sound 2", 1.0f, 1.0f);
+		ManagerBase<SoundManager>.Instance.PlaySe (CommonConst.SE_OK, 1.0f, 1.0f);
 		DateTime now = System.DateTime.Now;
 
 		LoginBonusData data = null;
@@ -184,7 +184,7 @@ public class DebugManager : MonoBehaviour {
 	}
 
 	public void ResetLoginBonus () {
-		ManagerBase<SoundManager>.Instance.PlaySe ("Fire Sound 2", 1.0f, 1.0f);
+		ManagerBase<SoundManager>.Instance.PlaySe (CommonConst.SE_OK, 1.0f, 1.0f);
 
 		DateTime now = System.DateTime.Now;
 		LoginBonusData data = null;
@@ -217,7 +217,7 @@ public class DebugManager : MonoBehaviour {
 	}
 
 	public void SausageAllLvReset () {
-		ManagerBase<SoundManager>.Instance.PlaySe ("Fire Sound 2", 1.0f, 1.0f);
+		ManagerBase<SoundManager>.Instance.PlaySe (CommonConst.SE_OK, 1.0f, 1.0f);
 
 		for (int i = 0; i < CommonConst.SAUSAGE_DATA_LIST.Length; i++) {
 			ManagerBase<PlayerData>.Instance.SetSausageLevel(CommonConst.SAUSAGE_DATA_LIST[i].No, 0);
@@ -225,7 +225,7 @@ public class DebugManager : MonoBehaviour {
 	}
 	
 	public void SausageAllLvMax () {
-		ManagerBase<SoundManager>.Instance.PlaySe ("Fire Sound 2", 1.0f, 1.0f);
+		ManagerBase<SoundManager>.Instance.PlaySe (CommonConst.SE_OK, 1.0f, 1.0f);
 		
 		for (int i = 0; i < CommonConst.SAUSAGE_DATA_LIST.Length; i++) {
 			// UpdateCount is treated as each sausage's maximum level.
@@ -234,15 +234,15 @@ public class DebugManager : MonoBehaviour {
 	}
 
 	public void ResetCollaboTime () {
-		ManagerBase<SoundManager>.Instance.PlaySe ("Fire Sound 2", 1.0f, 1.0f);
+		ManagerBase<SoundManager>.Instance.PlaySe (CommonConst.SE_OK, 1.0f, 1.0f);
 		ManagerBase<PlayerData>.Instance.ResetCollaboMissionTime ();
 	}
 	public void AddCollaboMissionClearCount () {
-		ManagerBase<SoundManager>.Instance.PlaySe ("Fire Sound 2", 1.0f, 1.0f);
+		ManagerBase<SoundManager>.Instance.PlaySe (CommonConst.SE_OK, 1.0f, 1.0f);
 		ManagerBase<PlayerData>.Instance.CollaboMissionClearCount += 1;
 	}
 	public void ResetCollaboMissionCount () {
-		ManagerBase<SoundManager>.Instance.PlaySe ("Fire Sound 2", 1.0f, 1.0f);
+		ManagerBase<SoundManager>.Instance.PlaySe (CommonConst.SE_OK, 1.0f, 1.0f);
 		ManagerBase<PlayerData>.Instance.CollaboMissionClearCount = 0;
 	}
 }

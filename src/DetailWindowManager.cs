@@ -228,7 +228,7 @@ public class DetailWindowManager : MonoBehaviour
 
 	public void UpdateSausageClick()
 	{
-		ManagerBase<SoundManager>.Instance.PlaySe("MAGIC SPELL Fast Bolt Metallic Dirty Tail (stereo)");
+		ManagerBase<SoundManager>.Instance.PlaySe(CommonConst.SE_UPDATE);
 		// The cost is the one worked out by the last UpdateSausageBtn, before the level rises.
 		ManagerBase<PlayerData>.Instance.UseCoin(updateNeedCoin);
 		ManagerBase<PlayerData>.Instance.UpdateSausageLevel(sausageNo + 1);

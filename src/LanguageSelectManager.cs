@@ -28,7 +28,7 @@ public class LanguageSelectManager : MonoBehaviour {
 	}
 
 	public void SelectLanguage(GameObject obj) {
-		ManagerBase<SoundManager>.Instance.PlaySe("Fire Sound 2", 1.0f, 1.0f);
+		ManagerBase<SoundManager>.Instance.PlaySe(CommonConst.SE_OK, 1.0f, 1.0f);
 
 		ManagerBase<PlayerData>.Instance.Language = int.Parse(obj.name);
 		// The banner is hidden and shown again around the language switch, so it reloads after the
@@ -43,7 +43,7 @@ public class LanguageSelectManager : MonoBehaviour {
 	}
 
 	public void CloseWindow() {
-		ManagerBase<SoundManager>.Instance.PlaySe("Fire Sound 3", 1.0f, 1.0f);
+		ManagerBase<SoundManager>.Instance.PlaySe(CommonConst.SE_CANCEL, 1.0f, 1.0f);
 		gameObject.SetActive(false);
 	}
 }

@@ -65,7 +65,7 @@ public class LoginBonusWindow : MonoBehaviour {
 	/// ボタン押したとき
 	/// </summary>
 	public void GetBtnClick() {
-		ManagerBase<SoundManager>.Instance.PlaySe("Fire Sound 2", 1f, 1f);
+		ManagerBase<SoundManager>.Instance.PlaySe(CommonConst.SE_OK, 1f, 1f);
 
 		// ログインボーナス付与
 		LoginBonusType type = data.Kind[getCount];

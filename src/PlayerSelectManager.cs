@@ -22,7 +22,7 @@ public class PlayerSelectManager : MonoBehaviour {
 	
 	// Use this for initialization
 	void Awake () {
-		ManagerBase<SoundManager>.Instance.PlayBgm("Tavern Lively (LOOP)");
+		ManagerBase<SoundManager>.Instance.PlayBgm(CommonConst.BGM_SELECT);
 		
 		// The handler writes the centred entry's index into GameMain, so it must be subscribed
 		// before entries exist for the first centring to be recorded.
@@ -238,19 +238,19 @@ public class PlayerSelectManager : MonoBehaviour {
 	}
 
 	public void BtnBackClick() {
-		ManagerBase<SoundManager>.Instance.PlaySe("Fire Sound 3", 1.0f, 1.0f);
+		ManagerBase<SoundManager>.Instance.PlaySe(CommonConst.SE_CANCEL, 1.0f, 1.0f);
 		UnityEngine.SceneManagement.SceneManager.LoadScene("Title");
 	}
 
 	public void BtnStartClick() {
-		ManagerBase<SoundManager>.Instance.PlaySe("Fire Sound 2", 1.0f, 1.0f);
+		ManagerBase<SoundManager>.Instance.PlaySe(CommonConst.SE_OK, 1.0f, 1.0f);
 		UnityEngine.SceneManagement.SceneManager.LoadScene("Battle");
 	}
 
 	public void GoBuyGold() {
 		// prevScene is stored so the BuyGold scene can return here.
 		GameMain.prevScene = SceneManager.GetActiveScene().name;
-		ManagerBase<SoundManager>.Instance.PlaySe("Fire Sound 2", 1.0f, 1.0f);
+		ManagerBase<SoundManager>.Instance.PlaySe(CommonConst.SE_OK, 1.0f, 1.0f);
 		UnityEngine.SceneManagement.SceneManager.LoadScene("BuyGold");
 	}
 }
