@@ -27,12 +27,12 @@ public class CollaboManager : MonoBehaviour
 		
 		// Five clears finish the mission; the remaining count is shown in red, e.g. 2 clears
 		// leaves 3.
-		int nokoriCount = 5 - ManagerBase<PlayerData>.Instance.CollaboMissionClearCount;
-		missionTitleLabel.text = string.Format(CommonFunc.GetLocalizeText("MissionTitle"),CommonConst.SAUSAGE_DATA_LIST[37].Name,5);
+		int nokoriCount = PlayerData.COLLABO_MISSION_CLEAR_COUNT - ManagerBase<PlayerData>.Instance.CollaboMissionClearCount;
+		missionTitleLabel.text = string.Format(CommonFunc.GetLocalizeText("MissionTitle"),CommonConst.SAUSAGE_DATA_LIST[37].Name,PlayerData.COLLABO_MISSION_CLEAR_COUNT);
 		int nextMissionSec = ManagerBase<PlayerData>.Instance.GetNextCollaboMissionTime();
 		// Order matters: a finished mission hides the timer even if a wait is still pending, and
 		// the button stays visible but its collider is off.
-		if(ManagerBase<PlayerData>.Instance.CollaboMissionClearCount >= 5)
+		if(ManagerBase<PlayerData>.Instance.CollaboMissionClearCount >= PlayerData.COLLABO_MISSION_CLEAR_COUNT)
 		{
 			missionDetailLabel.text = string.Empty;
 			missionBtnLabel.text = CommonFunc.GetLocalizeText("ClearText");

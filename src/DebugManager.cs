@@ -207,7 +207,7 @@ public class DebugManager : MonoBehaviour {
 
 				count = int.Parse (split [0]);
 				lastDate = split [1];
-				nowDate = now.ToString ("yyyy/MM/dd");
+				nowDate = now.ToString (CommonConst.DATE_FORMAT);
 
 				// Count is kept, and only the last date is moved far back, so the next login
 				// counts as a new day.

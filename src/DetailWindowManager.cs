@@ -164,9 +164,9 @@ public class DetailWindowManager : MonoBehaviour
 			// Clamped so the last frame ends exactly at full length.
 			if(nowTime > maxTime) nowTime = maxTime;
 
-			life.fillAmount		= hpValue			/ 600f * nowTime / maxTime;
-			speed.fillAmount	= chargeSpeedValue	/ 200f * nowTime / maxTime;
-			power.fillAmount	= attackValue		/ 300f * nowTime / maxTime;
+			life.fillAmount		= hpValue			/ (float)CommonConst.MAX_HP * nowTime / maxTime;
+			speed.fillAmount	= chargeSpeedValue	/ (float)CommonConst.MAX_SPEED * nowTime / maxTime;
+			power.fillAmount	= attackValue		/ (float)CommonConst.MAX_ATTACK * nowTime / maxTime;
 
 			yield return null;
 		}

@@ -144,9 +144,9 @@ public class LoginBonusWindow : MonoBehaviour {
 			if (CommonConst.SAUSAGE_DATA_LIST[cnt].Rare == rare && rare != CommonConst.Rare.Legendary && CommonConst.SAUSAGE_DATA_LIST[cnt].ShowType == 1) {
 				sausageList.Add(CommonConst.SAUSAGE_DATA_LIST[cnt].No);
 				// レジェンド
-			} else if (CommonConst.SAUSAGE_DATA_LIST[cnt].Rare == rare && rare == CommonConst.Rare.Legendary && CommonConst.SAUSAGE_DATA_LIST[cnt].No != 26) {
+			} else if (CommonConst.SAUSAGE_DATA_LIST[cnt].Rare == rare && rare == CommonConst.Rare.Legendary && CommonConst.SAUSAGE_DATA_LIST[cnt].No != CommonConst.ENDING_SAUSAGE_NO) {
 				// クリアしてない時はレジェンド以外から
-				if (!CommonFunc.IsGameClear() && CommonConst.SAUSAGE_DATA_LIST[cnt].No >= 26) {
+				if (!CommonFunc.IsGameClear() && CommonConst.SAUSAGE_DATA_LIST[cnt].No >= CommonConst.ENDING_SAUSAGE_NO) {
 					//	クリアしてる時はレジェンド全てから
 				} else if (CommonConst.SAUSAGE_DATA_LIST[cnt].ShowType == 1) {
 					sausageList.Add(CommonConst.SAUSAGE_DATA_LIST[cnt].No);

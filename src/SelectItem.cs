@@ -100,9 +100,9 @@ public class SelectItem : MonoBehaviour {
 				if(nowTime > maxTime) nowTime = maxTime;
 				
 				playerStatusTran.FindChild("Bar").GetComponent<UISprite>().fillAmount = nowTime / maxTime;
-				playerStatusTran.FindChild("LifeGauge").GetComponent<UISprite>().fillAmount = (CommonConst.SAUSAGE_DATA_LIST[sausageNo].CalcMaxHp / 600f) * (nowTime / maxTime);
-				playerStatusTran.FindChild("SpeedGauge").GetComponent<UISprite>().fillAmount = (CommonConst.SAUSAGE_DATA_LIST[sausageNo].CalcPowerChargeSpeed / 200f) * (nowTime / maxTime);
-				playerStatusTran.FindChild("PowerGauge").GetComponent<UISprite>().fillAmount = (CommonConst.SAUSAGE_DATA_LIST[sausageNo].CalcAttack / 300f) * (nowTime / maxTime);
+				playerStatusTran.FindChild("LifeGauge").GetComponent<UISprite>().fillAmount = (CommonConst.SAUSAGE_DATA_LIST[sausageNo].CalcMaxHp / CommonConst.MAX_HP) * (nowTime / maxTime);
+				playerStatusTran.FindChild("SpeedGauge").GetComponent<UISprite>().fillAmount = (CommonConst.SAUSAGE_DATA_LIST[sausageNo].CalcPowerChargeSpeed / CommonConst.MAX_SPEED) * (nowTime / maxTime);
+				playerStatusTran.FindChild("PowerGauge").GetComponent<UISprite>().fillAmount = (CommonConst.SAUSAGE_DATA_LIST[sausageNo].CalcAttack / CommonConst.MAX_ATTACK) * (nowTime / maxTime);
 				
 				yield return null;
 			}
