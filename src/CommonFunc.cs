@@ -95,7 +95,7 @@ public class CommonFunc : MonoBehaviour
     /// <summary>
     /// ソーセージをシェアする
     /// </summary>
-    public static void ShareSusage(int sausageID)
+    public static void ShareSausage(int sausageID)
     {
         var link = string.Empty;
         // The localization key is built from the ID, for example "Sausage Name12".
@@ -112,7 +112,7 @@ public class CommonFunc : MonoBehaviour
     /// <returns>The screenshot.</returns>
     public static IEnumerator TakeScreenshot()
     {
-        isTakeSpanShot = true;
+        isTakeScreenshot = true;
         // ReadPixels only sees the finished frame after rendering, hence the wait for end of frame
         // before reading.
         yield return new WaitForEndOfFrame();
@@ -128,7 +128,7 @@ public class CommonFunc : MonoBehaviour
         byte[] screenshot = tex.EncodeToPNG();
         UnityEngine.Object.Destroy(tex);
         File.WriteAllBytes(Application.persistentDataPath + "/" + CommonConst.SCREEN_SHOT_FILENAME, screenshot);
-        isTakeSpanShot = false;
+        isTakeScreenshot = false;
     }
 
     /// <summary>
@@ -222,7 +222,7 @@ public class CommonFunc : MonoBehaviour
     }
 
     /// <summary>
-    /// The is take span shot.
+    /// The is take screenshot.
     /// </summary>
-    public static bool isTakeSpanShot = false;
+    public static bool isTakeScreenshot = false;
 }

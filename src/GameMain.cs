@@ -7,7 +7,7 @@ public class GameMain : MonoBehaviour
 	public static GameMode gameMode = GameMode.UPDATE;
 	public static int player1Sausage;
 	public static int player2Sausage;
-	public static int loginBonuTreasureCoin = -1;
+	public static int loginBonusTreasureCoin = -1;
 	public static string prevScene;
 	public static bool isLoginBonus = false;
 	public static bool isClear = false;

@@ -76,7 +76,7 @@ public class LoginBonusWindow : MonoBehaviour {
 		List<int> sausageList = new List<int>();
 		switch (type) {
 		case LoginBonusType.COIN:
-			GameMain.loginBonuTreasureCoin = value;
+			GameMain.loginBonusTreasureCoin = value;
 			ManagerBase<PlayerData>.Instance.AddCoin(value);
 			// The claim is stored as getCount + 1 only after the reward is granted, so the next
 			// SetData marks this day as Get.

@@ -61,7 +61,7 @@ public class SoundManager : ManagerBase<SoundManager>
 
 
     //SE鳴らす メソッドでボリューム設定もできる
-    public void PlaySe(string seName, float pich = 1.0f, float volume = 1.0f)
+    public void PlaySe(string seName, float pitch = 1.0f, float volume = 1.0f)
     {
 
         //Sound　OFF
@@ -76,7 +76,7 @@ public class SoundManager : ManagerBase<SoundManager>
             if (!source.isPlaying)
             {
                 source.clip = clip;
-                source.pitch = pich;
+                source.pitch = pitch;
                 source.volume = volume;
                 source.Play();
                 break;

@@ -57,7 +57,7 @@ public class LoginBonusTests : SceneTest
 
 		window.GetBtnClick();
 		Assert.Equal(100, Player.Coin);
-		Assert.Equal(100, GameMain.loginBonuTreasureCoin);
+		Assert.Equal(100, GameMain.loginBonusTreasureCoin);
 		Assert.Equal("CoinTreasure", ActiveScene);
 		Assert.Equal("1:2026/12/13", Player.GetLoginBonus(3));
 	}

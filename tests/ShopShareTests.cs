@@ -76,11 +76,11 @@ public class ShareTests : SceneTest
 	{
 		File.Delete(SHOT);
 		ManagerBase<SoundManager>.Instance.StartCoroutine(CommonFunc.TakeScreenshot());
-		Assert.True(CommonFunc.isTakeSpanShot);
+		Assert.True(CommonFunc.isTakeScreenshot);
 		Assert.False(File.Exists(SHOT));
 
 		Steps(1);
-		Assert.False(CommonFunc.isTakeSpanShot);
+		Assert.False(CommonFunc.isTakeScreenshot);
 		byte[] png = File.ReadAllBytes(SHOT);
 		Assert.Equal(new byte[] { 0x89, (byte)'P', (byte)'N', (byte)'G' }, png[0..4]);
 	}
@@ -93,7 +93,7 @@ public class ShareTests : SceneTest
 		Assert.Equal(CommonConst.ANDROID_STORE_URL, SocialConnector.sharedUrl);
 		Assert.Equal(SHOT, SocialConnector.sharedImagePath);
 
-		CommonFunc.ShareSusage(3);
+		CommonFunc.ShareSausage(3);
 		Assert.Equal("Spanish Chorizo #sausagelegend ", SocialConnector.sharedText);
 	}
 
