@@ -70,8 +70,7 @@ public class CommonFunc : MonoBehaviour
     public static bool IsGameClear()
     {
         // The game counts as cleared once the player owns at least one of sausage No 26.
-        var ret = ManagerBase<PlayerData>.Instance.GetSausageCount(CommonConst.ENDING_SAUSAGE_NO) > 0;
-        return ret;
+        return ManagerBase<PlayerData>.Instance.GetSausageCount(CommonConst.ENDING_SAUSAGE_NO) > 0;
     }
 
     /// <summary>
@@ -79,13 +78,12 @@ public class CommonFunc : MonoBehaviour
     /// </summary>
     public static void ShareScore(int wins)
     {
-        var link = string.Empty;
         var message = GetLocalizeText("Share Score Message");
         // The localized message carries a literal "{0}" placeholder; Replace is used instead of
         // string.Format, so other braces in the translation are left alone.
         message = message.Replace("{0}", wins.ToString());
         message += " #sausagelegend ";
-        link = CommonConst.ANDROID_STORE_URL;
+        var link = CommonConst.ANDROID_STORE_URL;
 
         // Shares the file last written by TakeScreenshot, so that coroutine must finish first or
         // an older image, or none, is sent.
@@ -97,11 +95,10 @@ public class CommonFunc : MonoBehaviour
     /// </summary>
     public static void ShareSausage(int sausageID)
     {
-        var link = string.Empty;
         // The localization key is built from the ID, for example "Sausage Name12".
         var message = GetLocalizeText(string.Format("Sausage Name{0}", sausageID));
         message += " #sausagelegend ";
-        link = CommonConst.ANDROID_STORE_URL;
+        var link = CommonConst.ANDROID_STORE_URL;
 
         SocialConnector.Share(message, link, Application.persistentDataPath + "/" + CommonConst.SCREEN_SHOT_FILENAME);
     }
@@ -167,7 +164,7 @@ public class CommonFunc : MonoBehaviour
     {
         // For 3725 seconds this gives 01:02:05; hours are not wrapped at 24, and negative input
         // yields negative parts.
-        int hour = (int)Mathf.Floor((time / 3600));
+        int hour = time / 3600;
         int minute = (time % 3600) / 60;
         int second = time % 60;
 

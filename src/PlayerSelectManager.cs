@@ -86,7 +86,6 @@ public class PlayerSelectManager : MonoBehaviour {
 	/// UpdatePageController parses this name back into GameMain, so the two must stay in step.
 	/// </summary>
 	void CreateSausage(Transform parent, GameObject template, SausageData data) {
-		int No = data.No;
 		
 		GameObject selectObj = Instantiate(template) as GameObject;
 		selectObj.name = (data.No-1).ToString();
@@ -149,9 +148,7 @@ public class PlayerSelectManager : MonoBehaviour {
 	/// Fills the gauges over 0.4 s: stat / cap × progress, with caps 600 HP, 200 speed and 300
 	/// attack. For example, HP 300 at 0.2 s gives 0.5 × 0.5 = 0.25.
 	/// </summary>
-	IEnumerator ShowPlayer1StatusAnim(Transform statusTran, int no) {
-		int sausageNo = no;
-		Transform playerStatusTran = statusTran;
+	IEnumerator ShowPlayer1StatusAnim(Transform playerStatusTran, int sausageNo) {
 		GameObject playerStatusObj = playerStatusTran.gameObject;
 		float nowTime = 0.0f;
 		float maxTime = 0.4f;
@@ -186,9 +183,7 @@ public class PlayerSelectManager : MonoBehaviour {
 		}
 	}
 	
-	IEnumerator ShowPlayer2StatusAnim(Transform statusTran, int no) {
-		int sausageNo = no;
-		Transform playerStatusTran = statusTran;
+	IEnumerator ShowPlayer2StatusAnim(Transform playerStatusTran, int sausageNo) {
 		GameObject playerStatusObj = playerStatusTran.gameObject;
 		float nowTime = 0.0f;
 		float maxTime = 0.4f;
