@@ -406,7 +406,7 @@ public class CommonConst
     /// The sausage data list.
     /// </summary>
     public static readonly SausageData[] SAUSAGE_DATA_LIST = new SausageData[] {
-        new SausageData(1,  1, "Frankfurt Sausage",          100, 20,  60, 9, 200, 40,  72,  0f,   0f,   1f,   1f,   12,  0, "Hit_09",    "Hit_03",       1f,    "SausageSkill1",  0, 0,  0, 0,   0,   10, 0,   0,   0,  0, FAKE1, ATTACK1, string.Format("Prefabs/Sausage/{0}", "Sausage"), 1 ),
+        new SausageData(1,  1, "Frankfurt Sausage",          100, 20,  60, 9, 200, 40,  72,  0f,   0f,   1f,   1f,   12,  0, "Hit_09",    "Hit_03",       1f,    "SausageSkill1",  0, 0,  0, 0,   0,   10, 0,   0,   0,  0, FAKE1, ATTACK1, "Prefabs/Sausage/Sausage",          1 ),
 
         new SausageData(2,  1, "Salami Sausage",             100, 25,  50, 9, 200, 50,  60,  0.2f, 0.2f, 1f,   1f,   11,  0, "Hit_09",    "Hit_03",       0.75f, "SausageSkill2",  0, 0,  0, 0,   0,   20, 0,   0,   0,  0, FAKE1, ATTACK1, "Prefabs/Sausage/Sarami",           1 ),
 
@@ -486,7 +486,7 @@ public class CommonConst
     /// <summary>
     /// The tutorial log.
     /// </summary>
-    public static readonly SausageData TUTORIAL_LOG = new SausageData(99, 0, "丸太", 50, 0, 0, 0, 0, 0, 0, 0f, 0f, 0f, 0f, 0, 9, "Hit_09", "Hit_03", 1f, "", 0, 0, 0, 0, 0, 10, 0, 0, 0, 0, FAKE1, ATTACK1, string.Format("Prefabs/Sausage/{0}", "Sausage"), 3);
+    public static readonly SausageData TUTORIAL_LOG = new SausageData(99, 0, "丸太", 50, 0, 0, 0, 0, 0, 0, 0f, 0f, 0f, 0f, 0, 9, "Hit_09", "Hit_03", 1f, "", 0, 0, 0, 0, 0, 10, 0, 0, 0, 0, FAKE1, ATTACK1, "Prefabs/Sausage/Sausage", 3);
 
     /// <summary>
     /// The bg data list.
